@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace WeldaLia
+{
+    public interface IPermissionService
+    {
+        Task<bool> RequestStoragePermissions();
+    }
+}

@@ -120,7 +120,7 @@ namespace WeldaLia
                         PreparaPrint();
                         var imageBytes = await imageService.CaptureScreenshotAsync();
                         var title = "NormeLin_wpp";
-                        string fileName = $"{title}{DateTime.UtcNow.Date}.jpg";
+                        string fileName = $"{title}{DateTime.UtcNow.Date:yyyyMMdd}.jpg";
                         await imageService.SaveImageToGallery(imageBytes, fileName);
                     }
                     else // Android 10+

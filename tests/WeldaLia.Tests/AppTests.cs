@@ -11,6 +11,7 @@ namespace WeldaLia.Tests
         const string MainScreen = "== #C11E2F\nImage frame\n"
             + "Label \"create personalized wallpapers with your name and number on the NormeLin jersey\" #FFFFFF\n"
             + "Button Home\nButton Away\nButton third\nMTAdView\n";
+        const string AwayScreen = "== #000000\nEntry \"put your name here\" #FFFFFF\nEntry \"10\" #FFFFFF\nImage splash\nMTAdView\nButton Save\nButton Back\n";
         const string SavedScreen = "== #A3262B\nLabel \"EUSÉBIO\" #FFFFFF\nLabel \"7\" #FFFFFF\nImage splash\nMTAdView\nButton Share\nButton Back\n";
         const string SavedAlert = "[alert NormeLin Wallpaper: Wallpaper saved to your gallery (OK)]";
 
@@ -41,8 +42,7 @@ namespace WeldaLia.Tests
         [Fact]
         public void AwayOpensJerseyInItsColours()
         {
-            Assert.EndsWith("== #000000\nEntry \"put your name here\" #FFFFFF\nEntry \"10\" #FFFFFF\nImage splash\nMTAdView\nButton Save\nButton Back\n",
-                Start("13", "Away"));
+            Assert.EndsWith(AwayScreen, Start("13", "Away"));
         }
 
         [Fact]
@@ -77,7 +77,7 @@ namespace WeldaLia.Tests
         {
             var screens = Start("13", "Away", "Save", "n");
             Assert.DoesNotContain("[alert", screens);
-            Assert.EndsWith("[allow access to storage? y/n]\n== #000000\nEntry \"put your name here\" #FFFFFF\nEntry \"10\" #FFFFFF\nImage splash\nMTAdView\nButton Save\nButton Back\n", screens);
+            Assert.EndsWith("[allow access to storage? y/n]\n" + AwayScreen, screens);
             Assert.Empty(Directory.GetFiles(gallery));
         }
 
